@@ -1,0 +1,48 @@
+using System.Text;
+using System.Security.Cryptography;
+
+namespace Dap
+{
+   internal class AESCryptUtils
+    {
+       public static byte[] Encrypt(byte[] array, string key)
+       {
+           if (key.Length > 32)
+           {
+               key = key.Substring(0, 32);
+           }
+           byte[] keys = System.Text.Encoding.UTF8.GetBytes(key);
+           //构造AES加密算法
+           var semmyRijndael = new RijndaelManaged
+           {
+               Key = keys,
+               Mode = CipherMode.ECB,
+               Padding = PaddingMode.PKCS7
+
+           };
+
+           byte[] encryptBytes = semmyRijndael.CreateEncryptor().TransformFinalBlock(array, 0, array.Length);
+           return encryptBytes;
+       }
+
+       public static byte[] Decrypt(byte[] array, string key)
+       {
+           if (key.Length > 32)
+           {
+               key = key.Substring(0, 32);
+           }
+           byte[] keys = System.Text.Encoding.UTF8.GetBytes(key);
+           //构造AES加密算法
+           var semmyRijndael = new RijndaelManaged
+           {
+               Key = keys,
+               Mode = CipherMode.ECB,
+               Padding = PaddingMode.PKCS7
+
+           };
+
+           byte[] decryptBytes = semmyRijndael.CreateDecryptor().TransformFinalBlock(array, 0, array.Length);
+           return decryptBytes;
+       }
+    }
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Net;
+using System.Text;
+
+namespace Dap
+{
+    public class RemoteFileAPI
+    {
+
+        /// 获取网络状态码
+        public static string GetWebStatusCode(string url, int timeout)
+        {
+            HttpWebRequest request = null;
+            try
+            {
+                request = WebRequest.CreateDefault(new Uri(url)) as HttpWebRequest;
+                request.Method = "HEAD";
+                request.Timeout = timeout;
+                int statusCode = Convert.ToInt32(((HttpWebResponse)request.GetResponse()).StatusCode);
+                return statusCode.ToString();
+            }
+            catch (System.Exception ex)
+            {
+                return ex.Message;
+            }
+            finally
+            {
+                if (request != null)
+                {
+                    request.Abort();
+                    request = null;
+                }
+            }
+        }
+        #region 获取网页内容
+
+        // 获取URL地址传回的内容，按行返回
+        public static string[] getUrlFileToStringArray(string strURL)
+        {
+            HttpWebResponse httpWebResponse = null;
+            ArrayList strArr = new ArrayList();
+            string strLine = null;
+            StreamReader srm = null;
+            try
+            {
+                httpWebResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(strURL)).GetResponse();
+                srm = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.Default);
+                while ((strLine = srm.ReadLine()) != null)
+                {
+                    strArr.Add(strLine);
+                }
+                srm.Close();
+            }
+            catch
+            {
+                if (srm != null)
+                {
+                    srm.Close();
+                }
+                if (httpWebResponse != null)
+                {
+                    httpWebResponse.Close();
+                }
+            }
+            return (string[])strArr.ToArray(typeof(string));
+        }
+
+        /// <summary>
+        /// 获取URL地址传回的内容
+        /// </summary>
+        /// <param name="strURL"></param>
+        /// <returns></returns>
+        public static string getUrlFileToString(string strURL)
+        {
+            string strLine = null;
+            try
+            {
+                HttpWebResponse httpWebResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(strURL)).GetResponse();
+                StreamReader srm = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8);
+
+                strLine = srm.ReadToEnd();
+                srm.Close();
+            }
+            catch
+            {
+            }
+            return strLine;
+        }
+
+        /// <summary>
+        /// 获取URL地址文件的长度
+        /// </summary>
+        /// <param name="url"></param>
+        /// <returns></returns>
+        public static uint GetUrlFileContentLength(string url)
+        {
+            Stream stream = null;
+            long filelength;
+
+            try
+            {
+                WebResponse MyHttpWebResponse = HttpWebRequest.Create(url).GetResponse();
+                stream = MyHttpWebResponse.GetResponseStream();
+                filelength = MyHttpWebResponse.ContentLength;
+                stream.Close();
+            }
+            catch
+            {
+                filelength = 0;
+            }
+            return (uint)filelength;
+
+        }
+
+
+        public static byte[] GetUrlFileToBytes(string Url)
+        {
+            WebResponse response = null;
+            Stream stream = null;
+            byte[] buf = new byte[1024];
+            int size = 0;
+            int start = 0;
+            try
+            {
+                response = WebRequest.Create(Url).GetResponse();
+                stream = response.GetResponseStream();
+                long totalDownloadedByte = response.ContentLength;
+                long currentCount = 0;
+                //得到总长度
+                byte[] resultBytes = new byte[totalDownloadedByte];
+                do
+                {
+                    start = start + size;
+                    size = stream.Read(buf, 0, buf.Length);
+                    //计算当前总共读取长度
+                    currentCount = currentCount + size;
+                    if (size > 0)
+                    {
+                        Buffer.BlockCopy(buf, 0, resultBytes, start, size);
+                    }
+                } while (size > 0);
+                //关流与关闭连接
+                stream.Close();
+                response.Close();
+                return resultBytes;
+            }
+            catch (Exception)
+            {
+                throw new IOException();
+            }
+
+        }
+        #endregion
+    }
+}
