@@ -39,6 +39,7 @@ namespace Dap
 		}
 		public void controlAutoSize(Form mForm)
 		{
+			if (oldCtrl == null) return;//初始大小尚未存起来（窗体自动缩放发生在 Load 之前）
 			//计算比例
 			float wScale = (float)mForm.Width / (float)oldCtrl[0].Width;
 			float hScale = (float)mForm.Height / (float)oldCtrl[0].Height;
