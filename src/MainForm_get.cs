@@ -319,8 +319,8 @@ namespace Dap
             {
                 if (reportEventBuf[2] == 1)//设置成功
                 {
-                    MessagePrompt(CommandClass.MESSAGE_SET_MODEL_SUSSER, CommandClass.MESSAGE_INFO, CommandClass.MESSAGE_BUTTON_TEXT);
                     isSetModle = true;
+                    MessagePrompt(CommandClass.MESSAGE_SET_MODEL_SUSSER, CommandClass.MESSAGE_INFO, CommandClass.MESSAGE_BUTTON_TEXT);
                 }
             }
             else if (recBuffer[0] == 11)
