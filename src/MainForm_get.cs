@@ -189,7 +189,7 @@ namespace Dap
             {
                 if (IsWebUrl(link))
                 {
-                    System.Diagnostics.Process.Start(link);
+                    Utils.OpenUrl(link);
                 }
             }
             catch { }

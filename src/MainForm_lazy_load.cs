@@ -152,7 +152,7 @@ namespace Dap
                     SoftWareUpdatePrompt softwareupdateprompt = new SoftWareUpdatePrompt(UpdateInfo, LanguageType);
                     if (softwareupdateprompt.ShowDialog() == DialogResult.OK)
                     {
-                        System.Diagnostics.Process.Start(updateUrl);
+                        Utils.OpenUrl(updateUrl);
                         isPromptUpdate = true;
                     }
                     else
@@ -167,7 +167,7 @@ namespace Dap
                         SoftWareUpdatePrompt softwareupdateprompt = new SoftWareUpdatePrompt(UpdateInfo, LanguageType);
                         if (softwareupdateprompt.ShowDialog() == DialogResult.OK)
                         {
-                            System.Diagnostics.Process.Start(updateUrl);
+                            Utils.OpenUrl(updateUrl);
                             isPromptUpdate = true;
                         }
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -39,6 +40,22 @@ namespace Dap
         public static bool IsConnectInternet()
         {
             return NetworkInterface.GetIsNetworkAvailable();
+        }
+
+        /// <summary>
+        /// 用桌面的默认浏览器打开网址。Mono 的 Process.Start(url) 不会把网址交给 xdg-open，
+        /// 所以在 Linux 上直接启动 xdg-open
+        /// </summary>
+        public static void OpenUrl(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + url + "\"");
+            }
+            else
+            {
+                Process.Start(url);
+            }
         }
 
         /// <summary>

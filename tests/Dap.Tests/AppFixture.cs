@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -12,7 +14,9 @@ namespace Dap.Tests
 {
     /// <summary>
     /// One MainForm for the whole run, started as Program.Main starts it, on its own UI thread,
-    /// with the two stand-in dongles plugged in first, as the launcher does.
+    /// as the README's start command starts it: the two stand-in dongles plugged in, the stand-in
+    /// update server reached through http_proxy, and a browser on PATH that notes the URLs it opens.
+    /// The update offer shown at start is noted, then answered "don't ask again".
     /// Every test class joins this one collection, so that its end, which closes MainForm and so
     /// ends the process (FormClosing calls Environment.Exit), comes after all tests.
     /// </summary>
@@ -23,10 +27,29 @@ namespace Dap.Tests
         public MainForm Form;
         public string StartTitle, StartDeviceLabel;
         public Icon StartIcon;
+        public string[] StartOfferNotes;
+        public readonly string Opened = Path.Combine(Path.GetTempPath(), "dap-tests-" + Guid.NewGuid(), "opened.txt");
         private Thread ui;
+        private Process server;
+
+        public static string Served(string path) => Path.Combine(Repo, "stubs", "update-server", "files", "BELMEZA-Prod", path);
+
+        private static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
 
         public AppFixture()
         {
+            server = Process.Start(new ProcessStartInfo("python3", Path.Combine(Repo, "stubs", "update-server", "server.py") + " 0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            Environment.SetEnvironmentVariable("http_proxy", "http://" + server.StandardOutput.ReadLine().Split(' ').Last());
+            string bin = Path.GetDirectoryName(Opened);
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + Opened + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+
             Properties.Settings.Default.LanguageType = SavedLanguage;
             var shown = new ManualResetEvent(false);
             ui = new Thread(() =>
@@ -44,6 +67,16 @@ namespace Dap.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             Assert.True(shown.WaitOne(30000), "main window did not show");
+
+            SoftWareUpdatePrompt offer = null;
+            Until(() => (offer = Application.OpenForms.OfType<SoftWareUpdatePrompt>().FirstOrDefault()) != null && offer.Visible, "the update offer", 30000);
+            offer.Invoke(new Action(() =>
+            {
+                StartOfferNotes = offer.txb_UpdateInfo.Lines;
+                offer.chk_NoPrompt.Checked = true;
+                offer.btn_Cancel.PerformClick();
+            }));
+            Until(() => !Form.isPromptUpdate, "the answer to the offer");
         }
 
         public void Ui(Action action) => Form.Invoke(action);
@@ -55,6 +88,13 @@ namespace Dap.Tests
         public ToolStripMenuItem Menu(string name) => Field<ToolStripMenuItem>(name);
 
         public T Field<T>(string name) => (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+
+        /// <summary>Clicks 刷新 and waits until the RX dongle is listed, selected and in APP.</summary>
+        public void Refresh()
+        {
+            Ui(() => ((Button)Find("btn_refresh")).PerformClick());
+            Until(() => Find("statusLabel").Text.EndsWith("：APP") && ((ComboBox)Find("deviceLists")).SelectedIndex == 0, "the refreshed list");
+        }
 
         public void Until(Func<bool> condition, string what, int timeoutMs = 10000)
         {
@@ -100,6 +140,7 @@ namespace Dap.Tests
 
         public void Dispose()
         {
+            server.Kill();
             Ui(Application.ExitThread);
             ui.Join(10000);
         }

@@ -18,17 +18,11 @@ namespace Dap.Tests
         private ComboBox Devices => (ComboBox)app.Find("deviceLists");
         private ComboBox Modes => (ComboBox)app.Find("cmb_Model");
 
-        private void Refresh()
-        {
-            app.Ui(() => ((Button)app.Find("btn_refresh")).PerformClick());
-            app.Until(() => app.Find("statusLabel").Text.EndsWith("：APP") && Devices.SelectedIndex == 0, "the refreshed list");
-        }
-
         [Fact]
         public void RefreshListsBothDonglesInAppState()
         {
             app.Ui(() => app.Menu("中文ToolStripMenuItem1").PerformClick());
-            Refresh();
+            app.Refresh();
             Assert.Equal("状态：APP", app.Ui(() => app.Find("statusLabel").Text));
             Assert.Equal(new[] { "RX0001", "TX0001" }, app.Ui(() => Devices.Items.Cast<HidDeviceInfo>().Select(d => d.serialNumber).ToArray()));
             Assert.Equal("1.0", app.Ui(() => app.Find("lab_Ver").Text));
@@ -39,7 +33,7 @@ namespace Dap.Tests
         {
             app.Dongles.Rx.Mode = 0;
             app.Dongles.Tx.Mode = 1;
-            Refresh();
+            app.Refresh();
             app.Until(() => Modes.SelectedIndex == 0, "RX's mode");
             app.Ui(() => Devices.SelectedIndex = 1);
             app.Until(() => Modes.SelectedIndex == 1, "TX's mode");
@@ -52,7 +46,7 @@ namespace Dap.Tests
         public void SetModeReachesTheDongleWithOneSuccessPromptElseFails()
         {
             app.Dongles.Rx.Mode = 0;
-            Refresh();
+            app.Refresh();
             app.Ui(() => Modes.SelectedIndex = 1);
             // the prompt stays open past the 2 s answer timeout, as a user's would
             var prompts = app.Prompts(() => ((Button)app.Find("btn_SetModel")).PerformClick(), holdMs: 2600, settleMs: 3000);
@@ -67,7 +61,7 @@ namespace Dap.Tests
         [Fact]
         public void DisconnectClosesTheDongleAndClearsTheList()
         {
-            Refresh();
+            app.Refresh();
             Assert.True(MainForm.HidDriver.isOpened);
             var prompts = app.Prompts(() => app.Menu("断开设备ToolStripMenuItem").PerformClick());
             Assert.Equal(new[] { CommandClass.MESSAGE_CLOSE_DEV }, prompts);
