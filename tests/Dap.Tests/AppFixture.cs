@@ -72,7 +72,7 @@ namespace Dap.Tests
             Until(() => (offer = Application.OpenForms.OfType<SoftWareUpdatePrompt>().FirstOrDefault()) != null && offer.Visible, "the update offer", 30000);
             offer.Invoke(new Action(() =>
             {
-                StartOfferNotes = Notes(offer);
+                StartOfferNotes = offer.txb_UpdateInfo.Lines;
                 offer.chk_NoPrompt.Checked = true;
                 offer.btn_Cancel.PerformClick();
             }));
@@ -88,9 +88,6 @@ namespace Dap.Tests
         public ToolStripMenuItem Menu(string name) => Field<ToolStripMenuItem>(name);
 
         public T Field<T>(string name) => (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
-
-        /// <summary>The notes an update offer shows, a line each (Mono's TextBox.Lines may fail while the box is new).</summary>
-        public static string[] Notes(SoftWareUpdatePrompt offer) => offer.txb_UpdateInfo.Text.Replace("\r", "").Split('\n');
 
         /// <summary>Clicks 刷新 and waits until the RX dongle is listed, selected and in APP.</summary>
         public void Refresh()

@@ -93,7 +93,7 @@ namespace Dap.Tests
                 app.Refresh(); // a refresh asks the server again
                 SoftWareUpdatePrompt offer = null;
                 app.Until(() => (offer = Application.OpenForms.OfType<SoftWareUpdatePrompt>().FirstOrDefault()) != null && offer.Visible, "the update offer");
-                Assert.Equal(app.StartOfferNotes, app.Ui(() => AppFixture.Notes(offer)));
+                Assert.Equal(app.StartOfferNotes, offer.txb_UpdateInfo.Lines);
                 offer.Invoke(new Action(offer.btn_OK.PerformClick));
                 app.Until(() => File.Exists(app.Opened) && File.ReadAllText(app.Opened).Contains("http://update.example/BELMEZA-Prod/BELMEZA-DAP/download.html"), "the download page in the browser");
                 Thread.Sleep(500);
