@@ -10,6 +10,7 @@ port=${UPDATE_SERVER_PORT:-8780}
 python3 stubs/update-server/server.py "$port" &
 server=$!
 trap 'kill $server' EXIT
+trap exit INT TERM
 export http_proxy=http://127.0.0.1:$port
 export PATH="$PWD/stubs/bin:$PATH"
 mono stubs/DapDevice/bin/Debug/net48/DapDevice.exe
