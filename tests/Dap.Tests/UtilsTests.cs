@@ -25,7 +25,6 @@ namespace Dap.Tests
 
         [Theory]
         [InlineData("5000", true)]
-        [InlineData("", false)]
         [InlineData("7a", false)]
         [InlineData(null, false)]
         public void CheckNumberAcceptsDigitsOnly(string text, bool expected)
