@@ -18,7 +18,7 @@ namespace Dap
         private void InitializeComponent()
         {
             this.lab_Title = new System.Windows.Forms.Label();
-            this.txb_UpdateInfo = new System.Windows.Forms.TextBox();
+            this.lab_UpdateInfo = new System.Windows.Forms.Label();
             this.chk_NoPrompt = new System.Windows.Forms.CheckBox();
             this.btn_OK = new System.Windows.Forms.Button();
             this.btn_Cancel = new System.Windows.Forms.Button();
@@ -31,15 +31,14 @@ namespace Dap
             this.lab_Title.Name = "lab_Title";
             this.lab_Title.TabIndex = 0;
             // 
-            // txb_UpdateInfo
+            // lab_UpdateInfo
             // 
-            this.txb_UpdateInfo.Location = new System.Drawing.Point(14, 32);
-            this.txb_UpdateInfo.Multiline = true;
-            this.txb_UpdateInfo.Name = "txb_UpdateInfo";
-            this.txb_UpdateInfo.ReadOnly = true;
-            this.txb_UpdateInfo.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.txb_UpdateInfo.Size = new System.Drawing.Size(332, 110);
-            this.txb_UpdateInfo.TabIndex = 1;
+            this.lab_UpdateInfo.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.lab_UpdateInfo.Location = new System.Drawing.Point(14, 32);
+            this.lab_UpdateInfo.Name = "lab_UpdateInfo";
+            this.lab_UpdateInfo.Padding = new System.Windows.Forms.Padding(4);
+            this.lab_UpdateInfo.Size = new System.Drawing.Size(332, 110);
+            this.lab_UpdateInfo.TabIndex = 1;
             // 
             // chk_NoPrompt
             // 
@@ -78,7 +77,7 @@ namespace Dap
             this.Controls.Add(this.btn_Cancel);
             this.Controls.Add(this.btn_OK);
             this.Controls.Add(this.chk_NoPrompt);
-            this.Controls.Add(this.txb_UpdateInfo);
+            this.Controls.Add(this.lab_UpdateInfo);
             this.Controls.Add(this.lab_Title);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
@@ -94,7 +93,7 @@ namespace Dap
         #endregion
 
         public System.Windows.Forms.Label lab_Title;
-        public System.Windows.Forms.TextBox txb_UpdateInfo;
+        public System.Windows.Forms.Label lab_UpdateInfo;
         public System.Windows.Forms.CheckBox chk_NoPrompt;
         public System.Windows.Forms.Button btn_OK;
         public System.Windows.Forms.Button btn_Cancel;

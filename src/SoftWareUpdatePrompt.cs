@@ -14,7 +14,7 @@ namespace Dap
         public SoftWareUpdatePrompt(List<string> updateInfo, int languageType)
         {
             InitializeComponent();
-            txb_UpdateInfo.Lines = updateInfo.ToArray();
+            lab_UpdateInfo.Text = string.Join(Environment.NewLine, updateInfo.ToArray());
             switch (languageType)
             {
                 case 1://英文

@@ -125,16 +125,13 @@ namespace DapDevice
         public override int Read(byte[] buffer, int offset, int count)
         {
             byte[] report;
-            try
+            if (!answers.TryTake(out report, ReadTimeout))
             {
-                if (!answers.TryTake(out report, ReadTimeout))
-                {
-                    throw new TimeoutException();
-                }
+                throw answers.IsAddingCompleted ? (Exception)new IOException("stream closed") : new TimeoutException();
             }
-            catch (InvalidOperationException)
+            if (answers.IsAddingCompleted)
             {
-                throw new IOException("stream closed");
+                throw new IOException("stream closed");// a closed connection drops the answers not yet read
             }
             int length = Math.Min(count, report.Length);
             Buffer.BlockCopy(report, 0, buffer, offset, length);

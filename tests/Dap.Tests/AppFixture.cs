@@ -72,7 +72,7 @@ namespace Dap.Tests
             Until(() => (offer = Application.OpenForms.OfType<SoftWareUpdatePrompt>().FirstOrDefault()) != null && offer.Visible, "the update offer", 30000);
             offer.Invoke(new Action(() =>
             {
-                StartOfferNotes = offer.txb_UpdateInfo.Lines;
+                StartOfferNotes = offer.lab_UpdateInfo.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
                 offer.chk_NoPrompt.Checked = true;
                 offer.btn_Cancel.PerformClick();
             }));

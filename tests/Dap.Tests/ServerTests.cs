@@ -40,18 +40,25 @@ namespace Dap.Tests
         [Fact]
         public void FirmwareUpdateWritesTheServedImageToTheDongle()
         {
-            string versions = null;
+            string versions = null, state = null;
             int progress = 0;
             var prompts = InUpdateDialog(dialog =>
             {
                 versions = app.Ui(() => dialog.lab_Ver.Text + " " + dialog.lab_NewVer.Text);
                 app.Ui(() => dialog.btn_Netwrk_Update.PerformClick());
-                while (!dialog.IsDisposed)
+                var end = DateTime.Now.AddSeconds(60);
+                while (!dialog.IsDisposed && DateTime.Now < end)
                 {
                     progress = Math.Max(progress, dialog.progBarSendFile.Value);
                     Thread.Sleep(10);
                 }
+                if (!dialog.IsDisposed)
+                {
+                    state = "stuck: " + MainForm._equipment + " " + MainForm.fileByte.Count + " " + app.Dongles.Rx.InBootloader + " " + progress;
+                    app.Ui(dialog.Close);
+                }
             });
+            Assert.Null(state);
             Assert.Equal("1.0 1.1", versions);
             Assert.Equal(100, progress);
             Assert.Equal(new[] { CommandClass.MESSAGE_WRITER_S }, prompts);
@@ -93,7 +100,7 @@ namespace Dap.Tests
                 app.Refresh(); // a refresh asks the server again
                 SoftWareUpdatePrompt offer = null;
                 app.Until(() => (offer = Application.OpenForms.OfType<SoftWareUpdatePrompt>().FirstOrDefault()) != null && offer.Visible, "the update offer");
-                Assert.Equal(app.StartOfferNotes, offer.txb_UpdateInfo.Lines);
+                Assert.Equal(string.Join(Environment.NewLine, app.StartOfferNotes), app.Ui(() => offer.lab_UpdateInfo.Text));
                 offer.Invoke(new Action(offer.btn_OK.PerformClick));
                 app.Until(() => File.Exists(app.Opened) && File.ReadAllText(app.Opened).Contains("http://update.example/BELMEZA-Prod/BELMEZA-DAP/download.html"), "the download page in the browser");
                 Thread.Sleep(500);
