@@ -62,7 +62,7 @@ namespace Dap
         // 为类添加返回哈希码的方法
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return venderID ^ (productID << 16) ^ protocolVersionNumber ^ (serialNumber == null ? 0 : serialNumber.GetHashCode());
         }
 
         public override bool Equals(object obj)

@@ -530,10 +530,10 @@ namespace Dap
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
 
-                
+                MessagePrompt(ex.Message, CommandClass.MESSAGE_INFO, CommandClass.MESSAGE_BUTTON_TEXT);
             }
             
         }
@@ -729,6 +729,7 @@ namespace Dap
 
         public void SetChinese()
         {
+            this.Text = @"无线调试器 V1.2";
             btn_Netwrk_Update.Text = "开始更新";
             btn_refresh.Text = "刷新";
             groupBox2.Text = "固件更新";

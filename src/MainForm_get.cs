@@ -305,15 +305,14 @@ namespace Dap
             else if (recBuffer[0] == 6)
             {
                 _isSend = true;               
-                Thread snsvol = new Thread(SendFileData);             
-                snsvol.Start();
-
                 if (fileByte.Count == 0 && _iszero == false)//发送完毕，退出线程
                 {
                     hd.reportBuffer = getbytes(7);
                     HidDriver.Write(hd);
                     return;
                 }
+                Thread snsvol = new Thread(SendFileData);             
+                snsvol.Start();
             }
             else if (recBuffer[0] == 10)
             {
@@ -405,7 +404,7 @@ namespace Dap
         /// <param name="by"></param>
         private void GetUid(byte[] by)
         {
-            byte[] buf = new byte[13];
+            byte[] buf = new byte[12];
             Buffer.BlockCopy(by, 1, buf, 0, 12);
             uid = Utils.ByteToHexStr(buf);
         }

@@ -131,7 +131,7 @@ namespace Dap
                 }
             }
 
-             UpdateSoftware();
+             this.Invoke(new Action(UpdateSoftware));
 
         }
 
@@ -141,7 +141,12 @@ namespace Dap
             {
                 return;
             }
-            if (Convert.ToInt32(newSoftwareVersion.Replace(".", "")) > Convert.ToInt32(softwareVersion.Replace(".", "")))
+            Version newVersion;
+            if (!Version.TryParse(newSoftwareVersion, out newVersion))
+            {
+                return;
+            }
+            if (newVersion > new Version(softwareVersion))
             {
                 if (!IsWebUrl(updateUrl))
                 {
@@ -162,7 +167,7 @@ namespace Dap
                 }
                 else
                 {
-                    if (Convert.ToInt32(newSoftwareVersion.Replace(".", "")) > Convert.ToInt32(networksoftwareversion.Replace(".", "")))
+                    if (newVersion > new Version(networksoftwareversion))
                     {
                         SoftWareUpdatePrompt softwareupdateprompt = new SoftWareUpdatePrompt(UpdateInfo, LanguageType);
                         if (softwareupdateprompt.ShowDialog() == DialogResult.OK)

@@ -110,7 +110,7 @@ namespace Dap
             {
                 filelength = 0;
             }
-            return (uint)filelength;
+            return filelength < 0 ? 0 : (uint)filelength;
 
         }
 
@@ -128,8 +128,8 @@ namespace Dap
                 stream = response.GetResponseStream();
                 long totalDownloadedByte = response.ContentLength;
                 long currentCount = 0;
-                //得到总长度
-                byte[] resultBytes = new byte[totalDownloadedByte];
+                //按读到的字节收集，不依赖服务器给出的总长度
+                MemoryStream resultBytes = new MemoryStream();
                 do
                 {
                     start = start + size;
@@ -138,16 +138,24 @@ namespace Dap
                     currentCount = currentCount + size;
                     if (size > 0)
                     {
-                        Buffer.BlockCopy(buf, 0, resultBytes, start, size);
+                        resultBytes.Write(buf, 0, size);
                     }
                 } while (size > 0);
                 //关流与关闭连接
                 stream.Close();
                 response.Close();
-                return resultBytes;
+                return resultBytes.ToArray();
             }
             catch (Exception)
             {
+                if (stream != null)
+                {
+                    stream.Close();
+                }
+                if (response != null)
+                {
+                    response.Close();
+                }
                 throw new IOException();
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -42,6 +43,8 @@ namespace Dap.Tests
         {
             string versions = null, state = null;
             int progress = 0;
+            var log = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(log)); // the dongle prints a line for each command
             var prompts = InUpdateDialog(dialog =>
             {
                 versions = app.Ui(() => dialog.lab_Ver.Text + " " + dialog.lab_NewVer.Text);
@@ -58,12 +61,14 @@ namespace Dap.Tests
                     app.Ui(dialog.Close);
                 }
             });
+            Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
             Assert.Null(state);
             Assert.Equal("1.0 1.1", versions);
             Assert.Equal(100, progress);
             Assert.Equal(new[] { CommandClass.MESSAGE_WRITER_S }, prompts);
             Assert.Equal(File.ReadAllBytes(AppFixture.Served("BELMEZA-FSDAP-DLoader/firmware/DAP_RX_V1.1.bin")), app.Dongles.Rx.Image);
             Assert.False(app.Dongles.Rx.InBootloader);
+            Assert.Single(log.ToString().Split('\n'), line => line.Contains("cmd 7")); // the write ends once
         }
 
         [Fact]
@@ -97,13 +102,34 @@ namespace Dap.Tests
             app.Form.isPromptUpdate = true;
             try
             {
-                app.Refresh(); // a refresh asks the server again
+                // a refresh asks the server again; the offer holds the click until it is answered
+                app.Form.BeginInvoke(new Action(((Button)app.Find("btn_refresh")).PerformClick));
                 SoftWareUpdatePrompt offer = null;
                 app.Until(() => (offer = Application.OpenForms.OfType<SoftWareUpdatePrompt>().FirstOrDefault()) != null && offer.Visible, "the update offer");
                 Assert.Equal(string.Join(Environment.NewLine, app.StartOfferNotes), app.Ui(() => offer.lab_UpdateInfo.Text));
+                bool otherThread = app.Ui(() => offer.InvokeRequired);
                 offer.Invoke(new Action(offer.btn_OK.PerformClick));
+                Assert.False(otherThread); // shown by the main window's own thread
                 app.Until(() => File.Exists(app.Opened) && File.ReadAllText(app.Opened).Contains("http://update.example/BELMEZA-Prod/BELMEZA-DAP/download.html"), "the download page in the browser");
                 Thread.Sleep(500);
+
+                // an older version with more digits, and a version that is no number, are not offered
+                var update = typeof(MainForm).GetMethod("UpdateSoftware", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (var version in new[] { "1.1.9", "1.3-beta" })
+                {
+                    Exception error = null;
+                    app.Form.newSoftwareVersion = version;
+                    app.Form.BeginInvoke(new Action(() =>
+                    {
+                        try { update.Invoke(app.Form, null); }
+                        catch (Exception e) { error = e.InnerException; }
+                    }));
+                    Thread.Sleep(1000);
+                    var offers = app.Ui(() => Application.OpenForms.OfType<SoftWareUpdatePrompt>().ToList());
+                    offers.ForEach(o => o.Invoke(new Action(o.Close)));
+                    Assert.Empty(offers);
+                    Assert.Null(error);
+                }
             }
             finally
             {
