@@ -121,18 +121,15 @@ namespace Dap
             Stream stream = null;
             byte[] buf = new byte[1024];
             int size = 0;
-            int start = 0;
             try
             {
                 response = WebRequest.Create(Url).GetResponse();
                 stream = response.GetResponseStream();
-                long totalDownloadedByte = response.ContentLength;
                 long currentCount = 0;
                 //按读到的字节收集，不依赖服务器给出的总长度
                 MemoryStream resultBytes = new MemoryStream();
                 do
                 {
-                    start = start + size;
                     size = stream.Read(buf, 0, buf.Length);
                     //计算当前总共读取长度
                     currentCount = currentCount + size;

@@ -44,6 +44,7 @@ namespace Dap.Tests
             string versions = null, state = null;
             int progress = 0;
             var log = new StringWriter();
+            var console = Console.Out;
             Console.SetOut(TextWriter.Synchronized(log)); // the dongle prints a line for each command
             var prompts = InUpdateDialog(dialog =>
             {
@@ -61,7 +62,7 @@ namespace Dap.Tests
                     app.Ui(dialog.Close);
                 }
             });
-            Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+            Console.SetOut(console);
             Assert.Null(state);
             Assert.Equal("1.0 1.1", versions);
             Assert.Equal(100, progress);
