@@ -13,7 +13,7 @@ namespace Dap
            }
            byte[] keys = System.Text.Encoding.UTF8.GetBytes(key);
            //构造AES加密算法
-           var semmyRijndael = new RijndaelManaged
+           var rijndael = new RijndaelManaged
            {
                Key = keys,
                Mode = CipherMode.ECB,
@@ -21,7 +21,7 @@ namespace Dap
 
            };
 
-           byte[] encryptBytes = semmyRijndael.CreateEncryptor().TransformFinalBlock(array, 0, array.Length);
+           byte[] encryptBytes = rijndael.CreateEncryptor().TransformFinalBlock(array, 0, array.Length);
            return encryptBytes;
        }
 
@@ -33,7 +33,7 @@ namespace Dap
            }
            byte[] keys = System.Text.Encoding.UTF8.GetBytes(key);
            //构造AES加密算法
-           var semmyRijndael = new RijndaelManaged
+           var rijndael = new RijndaelManaged
            {
                Key = keys,
                Mode = CipherMode.ECB,
@@ -41,7 +41,7 @@ namespace Dap
 
            };
 
-           byte[] decryptBytes = semmyRijndael.CreateDecryptor().TransformFinalBlock(array, 0, array.Length);
+           byte[] decryptBytes = rijndael.CreateDecryptor().TransformFinalBlock(array, 0, array.Length);
            return decryptBytes;
        }
     }

@@ -13,7 +13,7 @@ namespace Dap
         public const System.UInt16 PVN = 0x100;
         public const System.UInt16 PVN2 = 0x200;
         public const string rxname = "BELMEZA DAP_RX";
-        public const string rtname = "BELMEZA DAP_TX";
+        public const string txname = "BELMEZA DAP_TX";
         public const string errorname = "ERROR";
         
     }

@@ -25,7 +25,7 @@ namespace Dap
 
         private void FirmWareUpdate_Load(object sender, EventArgs e)
         {
-            lab_Ver.Text = MainForm._versionz + "." + MainForm._versionc;
+            lab_Ver.Text = MainForm._versionMajor + "." + MainForm._versionMinor;
             if (MainForm.isUpdateRt || MainForm._equipment.StartsWith("Rx"))//是Rx端才需要这步操作
             {
                 lab_NewVer.Text = MainForm.newfwVersion_Rx;
@@ -107,7 +107,7 @@ namespace Dap
                     break;
 
                 case 2://台湾
-                    setChineseCHS();
+                    setChineseCHT();
                     break;
                 default:
                     break;
@@ -139,7 +139,7 @@ namespace Dap
             return;
         }
 
-        public void setChineseCHS()
+        public void setChineseCHT()
         {
             this.Text = "固件更新";
             this.label6.Text = "最新固件版本";

@@ -44,7 +44,7 @@ namespace Dap
                 {
                     state = 2;
                 }
-                else if (productName == ConstantDef.rtname)
+                else if (productName == ConstantDef.txname)
                 {
                     state = 1;
                 }

@@ -311,8 +311,8 @@ namespace Dap
                     HidDriver.Write(hd);
                     return;
                 }
-                Thread snsvol = new Thread(SendFileData);             
-                snsvol.Start();
+                Thread sendThread = new Thread(SendFileData);             
+                sendThread.Start();
             }
             else if (recBuffer[0] == 10)
             {
@@ -356,8 +356,8 @@ namespace Dap
         {
             try
             {
-                _versionz = (by[1]);
-                _versionc = (by[2]);
+                _versionMajor = (by[1]);
+                _versionMinor = (by[2]);
                 
                 if (by[3] == 100)//bootloader
                 {
@@ -385,7 +385,7 @@ namespace Dap
                     deviceLists.SelectedIndexChanged -= new System.EventHandler(this.deviceLists_SelectedIndexChanged);
                     deviceLists.Items[deviceLists.SelectedIndex] = (HidDeviceInfo)deviceLists.SelectedItem;
                     deviceLists.SelectedIndexChanged += new System.EventHandler(this.deviceLists_SelectedIndexChanged);
-                    lab_Ver.Text = _versionz.ToString() + "." + _versionc.ToString();
+                    lab_Ver.Text = _versionMajor.ToString() + "." + _versionMinor.ToString();
                     statusLabel.Text = state + "：" + _equipment;
                 }));
 

@@ -72,9 +72,9 @@ namespace Dap
         public byte[] recBuffer = new byte[64];
         public List<byte> recBufferList = new List<byte>();
 
-        public static int _versionz;
+        public static int _versionMajor;
 
-        public static int _versionc;
+        public static int _versionMinor;
 
         public static string _equipment;
 
@@ -698,7 +698,7 @@ namespace Dap
                     SetEnglish();
                     break;
                 case 2:
-                    SetChineseCHS();
+                    SetChineseCHT();
                     break;
                 default:
                     break;
@@ -780,7 +780,7 @@ namespace Dap
 
         }
 
-        public void SetChineseCHS()
+        public void SetChineseCHT()
         {
             this.Text = @"無線調試器 V1.2";
             btn_Netwrk_Update.Text = "開始更新";
