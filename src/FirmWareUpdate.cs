@@ -81,10 +81,9 @@ namespace Dap
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem tsmi = item as ToolStripMenuItem;
-                if (tsmi.DropDownItems.Count > 0)
+                if (item.DropDownItems.Count > 0)
                 {
-                    foreach (var subitem in tsmi.DropDownItems)
+                    foreach (var subitem in item.DropDownItems)
                     {
                         if (subitem is ToolStripMenuItem)
                         {

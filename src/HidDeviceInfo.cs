@@ -79,8 +79,7 @@ namespace Dap
                 return false;
             }
 
-            HidDeviceInfo inequal = null;
-            inequal = (HidDeviceInfo)obj;
+            HidDeviceInfo other = (HidDeviceInfo)obj;
 
             //如果有未被赋值的变量，则返回假
             if ((this.venderID == 0) ||
@@ -93,10 +92,10 @@ namespace Dap
             }
 
             //如果四个范围相同，则认为采集设备的信息相同
-            return (this.venderID.Equals(inequal.venderID) &&
-                    this.productID.Equals(inequal.productID) &&
-                    this.protocolVersionNumber.Equals(inequal.protocolVersionNumber) &&
-                    this.serialNumber.Equals(inequal.serialNumber) );
+            return (this.venderID.Equals(other.venderID) &&
+                    this.productID.Equals(other.productID) &&
+                    this.protocolVersionNumber.Equals(other.protocolVersionNumber) &&
+                    this.serialNumber.Equals(other.serialNumber) );
         }
     }
 }

@@ -356,8 +356,8 @@ namespace Dap
         {
             try
             {
-                _versionMajor = (by[1]);
-                _versionMinor = (by[2]);
+                _versionMajor = by[1];
+                _versionMinor = by[2];
                 
                 if (by[3] == 100)//bootloader
                 {
@@ -383,7 +383,7 @@ namespace Dap
                 this.Invoke(new Action(delegate
                 {
                     deviceLists.SelectedIndexChanged -= new System.EventHandler(this.deviceLists_SelectedIndexChanged);
-                    deviceLists.Items[deviceLists.SelectedIndex] = (HidDeviceInfo)deviceLists.SelectedItem;
+                    deviceLists.Items[deviceLists.SelectedIndex] = deviceLists.SelectedItem;
                     deviceLists.SelectedIndexChanged += new System.EventHandler(this.deviceLists_SelectedIndexChanged);
                     lab_Ver.Text = _versionMajor.ToString() + "." + _versionMinor.ToString();
                     statusLabel.Text = state + "：" + _equipment;
@@ -454,7 +454,7 @@ namespace Dap
                 }
                 while (i < 65)
                 {
-                    _buffer[i++] = (byte)(0);
+                    _buffer[i++] = 0;
                 }
 
                 Buffer.BlockCopy(_buffer, 0, hd.reportBuffer, 0, 65);

@@ -238,7 +238,6 @@ namespace Dap
         {
             if (deviceLists.Text.Trim().Length != 0 && deviceLists.Items.Count != 0)
             {
-                HidDeviceInfo hidInfo = (HidDeviceInfo)deviceLists.SelectedItem;
                 selectedHidDeviceInfo =HidDriver.OpenDevice(HidPath);
             }
         }
@@ -322,7 +321,7 @@ namespace Dap
 
             while (i < 65)
             {
-                getbuffer[i++] = (byte)(0);
+                getbuffer[i++] = 0;
             }
             return getbuffer;
         }
@@ -342,7 +341,7 @@ namespace Dap
 
             while (i < 65)
             {
-                getbuffer[i++] = (byte)(0);
+                getbuffer[i++] = 0;
             }
             return getbuffer;
         }
@@ -448,8 +447,7 @@ namespace Dap
             }    
             try
             {                
-                string uid = "";
-                uid = GetUID();
+                string uid = GetUID();
                 if (uid.Length == 0)
                 {
                     MessagePrompt(CommandClass.MESSAGE_ERROR_GETUID, CommandClass.MESSAGE_INFO, CommandClass.MESSAGE_BUTTON_TEXT);
@@ -669,10 +667,9 @@ namespace Dap
             {
                 //重置SubMenuItem
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem submenu = (ToolStripMenuItem)item;
-                if (submenu.DropDownItems.Count > 0)
+                if (item.DropDownItems.Count > 0)
                 {
-                    foreach (ToolStripMenuItem itemsub in submenu.DropDownItems)
+                    foreach (ToolStripMenuItem itemsub in item.DropDownItems)
                     {
                         //递归调用
                         AppLang(itemsub, resources);
@@ -1014,7 +1011,7 @@ namespace Dap
 
             while (i < 65)
             {
-                getbuffer[i++] = (byte)(0);
+                getbuffer[i++] = 0;
             }
             return getbuffer;
         }
@@ -1030,7 +1027,7 @@ namespace Dap
 
             while (i < 65)
             {
-                getbuffer[i++] = (byte)(0);
+                getbuffer[i++] = 0;
             }
             return getbuffer;
         }

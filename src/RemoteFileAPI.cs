@@ -125,14 +125,11 @@ namespace Dap
             {
                 response = WebRequest.Create(Url).GetResponse();
                 stream = response.GetResponseStream();
-                long currentCount = 0;
                 //按读到的字节收集，不依赖服务器给出的总长度
                 MemoryStream resultBytes = new MemoryStream();
                 do
                 {
                     size = stream.Read(buf, 0, buf.Length);
-                    //计算当前总共读取长度
-                    currentCount = currentCount + size;
                     if (size > 0)
                     {
                         resultBytes.Write(buf, 0, size);
