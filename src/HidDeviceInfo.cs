@@ -55,7 +55,7 @@ namespace Dap
             }
             else
             {
-                return "ERROR";
+                return ConstantDef.errorname;
             }
         }
 

@@ -129,19 +129,19 @@ namespace Dap
                     openCloseHidDevice();
                 }
 
-                hidLists = HidDriver.getDevices(0xc259, 0xf001, 0x0100, 0x0200);
+                hidLists = HidDriver.getDevices(0xc259, ConstantDef.PID1, ConstantDef.PVN, ConstantDef.PVN2);
 
                 if (hidLists.Count > 0)
                 {
                     ConstantDef.VID = 0xc259;
-                    ConstantDef.PID = 0xf001;
+                    ConstantDef.PID = ConstantDef.PID1;
                     uploadTxtPath[0] = uploadPath1;
                 }
                 else
                 {
-                    hidLists = HidDriver.getDevices(0x04D8, 0x00DF, 0x0100, 0x0200);
-                    ConstantDef.VID = 0x04D8;
-                    ConstantDef.PID = 0x00DF;
+                    hidLists = HidDriver.getDevices(ConstantDef.VID2, ConstantDef.PID2, ConstantDef.PVN, ConstantDef.PVN2);
+                    ConstantDef.VID = ConstantDef.VID2;
+                    ConstantDef.PID = ConstantDef.PID2;
                     uploadTxtPath[0] = uploadPath2;
                 }
                 if(hidLists.Count>0)
@@ -193,18 +193,18 @@ namespace Dap
                 openCloseHidDevice();
             }
             Thread.Sleep(1000);
-            hidLists = HidDriver.getDevices(0xc259, 0xf001, 0x0100, 0x0200);
+            hidLists = HidDriver.getDevices(0xc259, ConstantDef.PID1, ConstantDef.PVN, ConstantDef.PVN2);
             if (hidLists.Count > 0)
             {
                 ConstantDef.VID = 0xc259;
-                ConstantDef.PID = 0xf001;
+                ConstantDef.PID = ConstantDef.PID1;
                 uploadTxtPath[0] = uploadPath1;
             }
             else
             {
-                hidLists = HidDriver.getDevices(0x04D8, 0x00DF, 0x0100, 0x0200);
-                ConstantDef.VID = 0x04D8;
-                ConstantDef.PID = 0x00DF;
+                hidLists = HidDriver.getDevices(ConstantDef.VID2, ConstantDef.PID2, ConstantDef.PVN, ConstantDef.PVN2);
+                ConstantDef.VID = ConstantDef.VID2;
+                ConstantDef.PID = ConstantDef.PID2;
                 uploadTxtPath[0] = uploadPath2;
             }
             if (hidLists.Count > 0)
@@ -214,7 +214,7 @@ namespace Dap
             deviceLists.Items.Clear();
             for (int i = 0; i < hidLists.Count; i++)
             {
-                if (hidLists[i].ToString().StartsWith("ERROR"))
+                if (hidLists[i].ToString().StartsWith(ConstantDef.errorname))
                 {
                     return false;
                 }
@@ -355,7 +355,7 @@ namespace Dap
         {
             try
             {
-                if (deviceLists.Text == "ERROR")
+                if (deviceLists.Text == ConstantDef.errorname)
                 {
                     return;
                 }
@@ -512,7 +512,7 @@ namespace Dap
                     }
                     timeout += 10;
                     Thread.Sleep(10);
-                    if (timeout >= 2000)
+                    if (timeout >= TimeOut)
                     {
                         if (sendtimes < 3)
                         {
@@ -949,8 +949,8 @@ namespace Dap
                 sec += 10;
                 Delay(10);
             }
-            while (sec <= 2000);//检测2秒
-            if (sec > 2000)
+            while (sec <= TimeOut);//检测2秒
+            if (sec > TimeOut)
             {
                 MessagePrompt(CommandClass.MESSAGE_UID_TIMEOUT, CommandClass.MESSAGE_INFO, CommandClass.MESSAGE_BUTTON_TEXT);
                 return "";
@@ -985,7 +985,7 @@ namespace Dap
                 {
                     break;
                 }
-                if (timeoutms >= 2000)
+                if (timeoutms >= TimeOut)
                 {
                     MessagePrompt(CommandClass.MESSAGE_SET_MODEL_FAIL, CommandClass.MESSAGE_INFO, CommandClass.MESSAGE_BUTTON_TEXT);
                     break;
