@@ -50,7 +50,7 @@ namespace Dap
             this.中文ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.英文ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.中文繁体ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.帮助ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.升级ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.原子软件仓库ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.断开设备ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -167,7 +167,7 @@ namespace Dap
             this.rb_Receve.TabIndex = 69;
             this.rb_Receve.Text = "接收端";
             this.rb_Receve.UseVisualStyleBackColor = true;
-            this.rb_Receve.CheckedChanged += new System.EventHandler(this.tb_Receve_CheckedChanged);
+            this.rb_Receve.CheckedChanged += new System.EventHandler(this.rb_Receve_CheckedChanged);
             // 
             // btn_Netwrk_Update
             // 
@@ -233,7 +233,7 @@ namespace Dap
             this.menuStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Visible;
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.语言ToolStripMenuItem,
-            this.帮助ToolStripMenuItem,
+            this.升级ToolStripMenuItem,
             this.原子软件仓库ToolStripMenuItem,
             this.断开设备ToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
@@ -274,12 +274,12 @@ namespace Dap
             this.中文繁体ToolStripMenuItem.Text = "中文繁体";
             this.中文繁体ToolStripMenuItem.Click += new System.EventHandler(this.中文繁体ToolStripMenuItem_Click);
             // 
-            // 帮助ToolStripMenuItem
+            // 升级ToolStripMenuItem
             // 
-            this.帮助ToolStripMenuItem.Name = "帮助ToolStripMenuItem";
-            this.帮助ToolStripMenuItem.Size = new System.Drawing.Size(44, 21);
-            this.帮助ToolStripMenuItem.Text = "升级";
-            this.帮助ToolStripMenuItem.Click += new System.EventHandler(this.帮助ToolStripMenuItem_Click);
+            this.升级ToolStripMenuItem.Name = "升级ToolStripMenuItem";
+            this.升级ToolStripMenuItem.Size = new System.Drawing.Size(44, 21);
+            this.升级ToolStripMenuItem.Text = "升级";
+            this.升级ToolStripMenuItem.Click += new System.EventHandler(this.升级ToolStripMenuItem_Click);
             // 
             // 原子软件仓库ToolStripMenuItem
             // 
@@ -427,7 +427,7 @@ namespace Dap
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label lab_AD;
         private System.Windows.Forms.Timer timer_AD;
-        private System.Windows.Forms.ToolStripMenuItem 帮助ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 升级ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 断开设备ToolStripMenuItem;
         private System.Windows.Forms.GroupBox groupBox5;
         private System.Windows.Forms.Button btn_SetModel;

@@ -391,7 +391,7 @@ namespace Dap
         }
 
 
-        private void tb_Receve_CheckedChanged(object sender, EventArgs e)
+        private void rb_Receve_CheckedChanged(object sender, EventArgs e)
         {
         }
 
@@ -741,7 +741,7 @@ namespace Dap
             label8.Text = "当前固件版本";
             rb_Receve.Text = "接收端";
             rb_Send.Text = "发送端";
-            帮助ToolStripMenuItem.Text = "更新";
+            升级ToolStripMenuItem.Text = "更新";
             英文ToolStripMenuItem.Text = "英文";
             语言ToolStripMenuItem.Text = "语言设置";
             原子软件仓库ToolStripMenuItem.Text = "示例软件仓库";
@@ -767,7 +767,7 @@ namespace Dap
             label8.Text = "Current Version";
             rb_Receve.Text = "Receive";
             rb_Send.Text = "Sender";
-            帮助ToolStripMenuItem.Text = "Update";
+            升级ToolStripMenuItem.Text = "Update";
             英文ToolStripMenuItem.Text = "English";
             语言ToolStripMenuItem.Text = "Language";
             原子软件仓库ToolStripMenuItem.Text = "Software";
@@ -794,7 +794,7 @@ namespace Dap
             label8.Text = "當前固件版本";
             rb_Receve.Text = "接收端";
             rb_Send.Text = "發送端";
-            帮助ToolStripMenuItem.Text = "更新";
+            升级ToolStripMenuItem.Text = "更新";
             英文ToolStripMenuItem.Text = "英文";
             语言ToolStripMenuItem.Text = "語言設置";
             原子软件仓库ToolStripMenuItem.Text = "示例軟件倉庫";
@@ -1037,7 +1037,7 @@ namespace Dap
             
         }
 
-        private void 帮助ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 升级ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (_equipment == "" || _equipment == null)
             {

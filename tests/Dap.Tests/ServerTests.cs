@@ -31,7 +31,7 @@ namespace Dap.Tests
                 inDialog(dialog);
             });
             user.Start();
-            var prompts = app.Prompts(() => app.Menu("帮助ToolStripMenuItem").PerformClick());
+            var prompts = app.Prompts(() => app.Menu("升级ToolStripMenuItem").PerformClick());
             user.Join();
             Thread.Sleep(1500); // the list is refreshed once the dialog is closed
             app.Until(() => app.Find("statusLabel").Text.EndsWith("：APP"), "the list refreshed after the update");
